@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class GameControl : MonoBehaviour
+public partial class GameControl : MonoBehaviour
 {
 	public bool gameOver;
 	public GameObject[] bikes_;
@@ -35,6 +35,7 @@ public class GameControl : MonoBehaviour
 		print("Show banner");
 
 		bikes_[PlayerPrefs.GetInt("Bike_Num",0)].active = true;
+		cam_.target = bikes_[PlayerPrefs.GetInt("Bike_Num",0)].transform;
 		//audio start
 		if (PlayerPrefs.GetInt("Sound",0) == 0)
 			objsound_.audio.Play();
@@ -42,10 +43,6 @@ public class GameControl : MonoBehaviour
 		textStyle.normal.textColor = Color.white;
 
 	}
-	
-	// Update is called once per frame
-	public void Update ()
-	{}
 	
 	public void GameOver()
 	{

@@ -180,6 +180,7 @@ public class MainUi : MonoBehaviour
 			if (GUI.Button (new  Rect(1000,(Sheight-100),250,90), string.Empty,play_))
 			{
 				print("play");
+				PlayerPrefs.SetInt("playbtn",1);
 				if (PlayerPrefs.GetInt("Sound",0) == 0)
 				{
 					audio.clip = sound_clip;

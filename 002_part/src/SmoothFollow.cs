@@ -3,7 +3,7 @@ using UnityEngine;
 
 [Serializable]
 [AddComponentMenu("Camera-Control/Smooth Follow")]
-public class SmoothFollow : MonoBehaviour 
+public partial class SmoothFollow : MonoBehaviour 
 {
     public Transform target;
 	public float distance = 10.0f;
