@@ -16,7 +16,7 @@ public static class Levels
 	}
 
 	// The object kept across loads that owns the ads and follows the game's flags.
-	public static void Ads()
+	public static GameObject Ads()
 	{
 		GameObject ads = Make("Ads");
 		ads.AddComponent<AdsManager>();
@@ -25,6 +25,7 @@ public static class Levels
 			typeof(InitializeAds).GetField(id, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(init, "test-" + id);
 		ads.AddComponent<callAdds>();
 		Activate();
+		return ads;
 	}
 
 	public static void Menu()

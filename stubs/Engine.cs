@@ -267,7 +267,7 @@ namespace UnityEngine
 			public int frame;
 		}
 
-		internal static readonly List<GameObject> scene = new List<GameObject>();
+		public static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
 		static readonly List<Routine> routines = new List<Routine>();
 		internal static double time;
@@ -362,7 +362,7 @@ namespace UnityEngine
 			GUI.tap = null;
 			GUI.drawn.Clear();
 			Application.levelToLoad = -1;
-			Application.loadedLevel = 0;
+			Application.loadedLevel = -1;
 			Application.quitRequested = false;
 			Application.openedURL = null;
 			Social.reports.Clear();
