@@ -312,7 +312,6 @@ namespace UnityEngine
 					build();
 			}
 			GoogleMobileAds.Api.InterstitialAd.FinishLoads();
-			Input.NextFrame();
 			GUI.tap = null;
 		}
 
