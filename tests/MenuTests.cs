@@ -111,6 +111,14 @@ public class MenuTests : GameTest
 		Assert.True(car.transform.position.x < -0.1f);
 	}
 
+	[Fact]
+	public void Menu_car_on_its_lane_keeps_its_wheels_straight()
+	{
+		Levels.Menu();
+		Run(10);
+		Assert.Equal(0, Find<Opponent_AI_Main>().w_l.localEulerAngles.y);
+	}
+
 	static void Wall(float x)
 	{
 		GameObject wall = new GameObject("Wall");

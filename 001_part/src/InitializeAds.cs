@@ -26,6 +26,8 @@ public class InitializeAds : MonoBehaviour {
         // Restores normal game speed on every Awake, including later loads where ad setup is
         // skipped.
         Time.timeScale = 1;
+        // Runs on every Awake, before any ad is made.
+        MobileAds.Initialize(appId);
         if (initializeOnce) {
 
 
@@ -43,8 +45,6 @@ public class InitializeAds : MonoBehaviour {
 
            
         }
-        // Runs on every Awake, outside the once-only block.
-        MobileAds.Initialize(appId);
     }
 
 

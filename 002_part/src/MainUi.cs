@@ -137,6 +137,7 @@ public class MainUi : MonoBehaviour
 				if (GUI.Button (new  Rect(15,(Sheight-250),100,100), string.Empty, Sound_)){
 					PlayerPrefs.SetInt("Sound", 1);
 					objsound_.audio.Stop();
+					spark_.audio.Stop();
 					if (PlayerPrefs.GetInt("SendAnalytics",0) == 0)
 					{
 						gameObject.SendMessage ("ButtonPressed","Sound_On");

@@ -116,13 +116,11 @@ public class Opponent_AI_Main : MonoBehaviour
 		
 		cur_x = gameObject.transform.position.x;
 		
-		// The first test is true whenever x is at or left of des_x+0.75, so LineChangeleft wins
-		// near the target, and both else branches are reached only when x is well right of des_x.
-		if(cur_x <= des_x + .75f)
+		if(cur_x <= des_x - .75f)
 		{
 			LineChangeleft();
 		}
-		else if( cur_x >= des_x - .75f)
+		else if( cur_x >= des_x + .75f)
 		{
 			LineChangeright();
 		}
