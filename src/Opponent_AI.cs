@@ -106,35 +106,33 @@ public class Opponent_AI : MonoBehaviour
 	{
 		
 		RaycastHit hit_1;
-		hit_1 = default(RaycastHit);
 		RaycastHit hit_2;
-		hit_2 = default(RaycastHit);
 		
 		//checkleft and right side of car
 		Physics.Raycast(new Vector3(transform.position.x , transform.position.y + 1, transform.position.z) , Vector3.left , out hit_2 ,100.0f);
 		Physics.Raycast(new Vector3(transform.position.x  , transform.position.y + 1, transform.position.z) , Vector3.right , out hit_1 ,100.0f);
 		
 		
-		bool bool_1 = false;
-		bool bool_2 = false;
+		bool right_free = false;
+		bool left_free = false;
 		// A ray that hits nothing leaves distance at 0, so an open side with no collider within
 		// 100 units counts as blocked.
 		if(hit_1.distance > 4.5f)
 		{
-			bool_1 = true;
+			right_free = true;
 		}
 		if(hit_2.distance > 4.5f)
 		{
-			bool_2 = true;
+			left_free = true;
 		}
 		
 		// A vehicle more than 0.75 off centre goes back to the centre lane (x 0) first; otherwise
 		// it picks a random side lane at ±3.5.
-		if(cur_x > 0.75f && bool_2 == true)
+		if(cur_x > 0.75f && left_free == true)
 		{
 			des_x = 0;
 		}
-		else if(cur_x < -0.75f && bool_1 == true)
+		else if(cur_x < -0.75f && right_free == true)
 		{
 			des_x = 0;
 		}
@@ -143,11 +141,11 @@ public class Opponent_AI : MonoBehaviour
 			// Range(0,2) gives 0 or 1. A 1 tries right first, and anything else falls back to left
 			// if that side is free.
 			int k = Random.Range(0,2);
-			if(k>0 && bool_1 == true)
+			if(k>0 && right_free == true)
 			{
 				des_x = 3.5f;
 			}
-			else if(bool_2 == true)
+			else if(left_free == true)
 			{
 				des_x = -3.5f;
 			}
@@ -160,9 +158,9 @@ public class Opponent_AI : MonoBehaviour
 	{
 		// This eases x a fraction of the remaining gap each frame, e.g. 60 fps with des_x 3.5 from
 		// 0 moves about 0.012 on the first frame.
-		float current_rot = Mathf.Lerp(gameObject.transform.position.x,des_x,Time.deltaTime*.2f);
+		float new_x = Mathf.Lerp(gameObject.transform.position.x,des_x,Time.deltaTime*.2f);
 		Vector3 v_ = gameObject.transform.position;
-		v_.x = current_rot;
+		v_.x = new_x;
 		gameObject.transform.position = v_;
 		
 		cur_x = gameObject.transform.position.x;
@@ -193,14 +191,12 @@ public class Opponent_AI : MonoBehaviour
 		v_2.y = current_rot;
 		gameObject.transform.localEulerAngles = v_2;
 		
-		float newz=0;
 		Vector3 r2 = gameObject.transform.eulerAngles;
-		r2.x = newz;
+		r2.x = 0;
 		gameObject.transform.eulerAngles = r2;
 		
-		newz=0;
 		Vector3 r3 = gameObject.transform.eulerAngles;
-		r3.z=newz;
+		r3.z=0;
 		gameObject.transform.eulerAngles = r3;
 		
 	}

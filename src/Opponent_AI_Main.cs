@@ -62,42 +62,40 @@ public class Opponent_AI_Main : MonoBehaviour
 	{
 		
 		RaycastHit hit_1;
-		hit_1 = default(RaycastHit);
 		RaycastHit hit_2;
-		hit_2 = default(RaycastHit);
 		
 		//checkleft and right side of car
 		Physics.Raycast(new Vector3(transform.position.x , transform.position.y + 1, transform.position.z) , Vector3.left , out hit_2 ,100.0f);
 		Physics.Raycast(new Vector3(transform.position.x  , transform.position.y + 1, transform.position.z) , Vector3.right , out hit_1 ,100.0f);
 		
 		
-		bool bool_1 = false;
-		bool bool_2 = false;
+		bool right_free = false;
+		bool left_free = false;
 		if(hit_1.distance > 4.5f)
 		{
-			bool_1 = true;
+			right_free = true;
 		}
 		if(hit_2.distance > 4.5f)
 		{
-			bool_2 = true;
+			left_free = true;
 		}
 		
-		if(cur_x > 0.75f && bool_2 == true)
+		if(cur_x > 0.75f && left_free == true)
 		{
 			des_x = 0;
 		}
-		else if(cur_x < -0.75f && bool_1 == true)
+		else if(cur_x < -0.75f && right_free == true)
 		{
 			des_x = 0;
 		}
 		else
 		{
 			int k = Random.Range(0,2);
-			if(k>0 && bool_1 == true)
+			if(k>0 && right_free == true)
 			{
 				des_x = 3.5f;
 			}
-			else if(bool_2 == true)
+			else if(left_free == true)
 			{
 				des_x = -3.5f;
 			}
@@ -108,9 +106,9 @@ public class Opponent_AI_Main : MonoBehaviour
 	
 	public void LineChange()
 	{
-		float current_rot = Mathf.Lerp(gameObject.transform.position.x,des_x,Time.deltaTime*.2f);
+		float new_x = Mathf.Lerp(gameObject.transform.position.x,des_x,Time.deltaTime*.2f);
 		Vector3 v_ = gameObject.transform.position;
-		v_.x = current_rot;
+		v_.x = new_x;
 		gameObject.transform.position = v_;
 		
 		
@@ -147,14 +145,12 @@ public class Opponent_AI_Main : MonoBehaviour
 		v_2.y = current_rot;
 		gameObject.transform.localEulerAngles = v_2;
 		
-		float newz=0;
 		Vector3 r2 = gameObject.transform.eulerAngles;
-		r2.x = newz;
+		r2.x = 0;
 		gameObject.transform.eulerAngles = r2;
 		
-		newz=0;
 		Vector3 r3 = gameObject.transform.eulerAngles;
-		r3.z=newz;
+		r3.z=0;
 		gameObject.transform.eulerAngles = r3;
 		
 	}
