@@ -17,14 +17,14 @@ public class MainMenuSpawn : MonoBehaviour
 	public void Start ()
 	{
 		// time is read only here, so changing it after Start does not change the spawn rate.
-		InvokeRepeating("sapwn_obj",1,time);
+		InvokeRepeating("spawn_obj",1,time);
 	}
 	
 	// Update is called once per frame
 	public void Update ()
 	{}
 	
-	public void sapwn_obj()
+	public void spawn_obj()
 	{
 		// index starts at 0 and goes up before the first spawn, so cars[1] spawns first and
 		// cars[0] comes at the end of each cycle; an empty array throws here.

@@ -7,9 +7,6 @@ public class wheelspin : MonoBehaviour
 	public Transform wheelTransform; 
 	public WheelCollider wheelCollider;
 	
-	public wheelspin()
-	{}
-
 	public void Start()
 	{
 		// Whatever wheelCollider was set in the Inspector is replaced by the one on this object,
