@@ -122,7 +122,7 @@ public partial class GameControl : MonoBehaviour
 	public void PausePopUp()
 	{
 		// This covers the whole 1280x800 GUI space, which AutoResize stretches to the real screen.
-		GUI.DrawTexture(new Rect(0,0,1280,800),pause_bg);
+		GUI.DrawTexture(new Rect(0,0,Swidth,Sheight),pause_bg);
 		if(GUI.Button(new Rect(Swidth*.35f,Sheight*.78f,100,100),string.Empty , menu_btn))
 		{
 			PlayerPrefs.SetInt("hideall",1);
@@ -154,7 +154,7 @@ public partial class GameControl : MonoBehaviour
 	
 	public void GameOver_popup()
 	{
-		GUI.DrawTexture(new Rect(0,0,1280,800),gameover_bg);
+		GUI.DrawTexture(new Rect(0,0,Swidth,Sheight),gameover_bg);
 		//calculate distance
 		float dis_ = bikes_[PlayerPrefs.GetInt("Bike_Num",0)].transform.position.z/200;
 		

@@ -68,7 +68,7 @@ public class MainUi : MonoBehaviour
 	
 	public virtual  void  Quit_PopUp (){
 		print("Quit_PopUp");
-		GUI.DrawTexture (new Rect (0,0,1280,800), quit_);	
+		GUI.DrawTexture (new Rect (0,0,Swidth,Sheight), quit_);	
 		if (GUI.Button (new  Rect((Swidth*0.12f),(Sheight*0.78f),100,100), string.Empty,yes_))
 		Application.Quit();
 		if (GUI.Button (new  Rect((Swidth*0.3f),(Sheight*0.78f),100,100), string.Empty,no_)){
@@ -82,7 +82,7 @@ public class MainUi : MonoBehaviour
 	public virtual  void  HelpPanel (){
 		print("helpPanel");
 		 PlayerPrefs.SetInt("help",1);
-		GUI.DrawTexture (new Rect (0,0,1280,800), hp);	
+		GUI.DrawTexture (new Rect (0,0,Swidth,Sheight), hp);	
 		if (GUI.Button (new  Rect(1180,10,70,70), string.Empty,backhp)){
 			print("No help");
 			help_bool = false;
